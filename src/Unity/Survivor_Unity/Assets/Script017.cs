@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Script017 : MonoBehaviour
+{
+    public static bool shovel;
+    // Start is called before the first frame update
+    void Start()
+    {
+        shovel = false;
+    }
+
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (collision.tag == "Player")
+        {
+            shovel = true;
+            Destroy(gameObject);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class Script021 : MonoBehaviour
+{
+    public static bool canteen;
+    // Start is called before the first frame update
+    void Start()
+    {
+        canteen = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}

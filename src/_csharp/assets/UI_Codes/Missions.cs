@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Missions : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}
