@@ -45,7 +45,7 @@ public static class Scenes
         return button;
     }
 
-    static GameObject Prefab(GameObject go)
+    public static GameObject Prefab(GameObject go)
     {
         go.isPrefab = true;
         return go;
@@ -271,7 +271,7 @@ public static class Scenes
         level.test = new[] { Phase("Prueba", Water(0, 0)) };
     }
 
-    static GameObject Phase(string name, params GameObject[] children)
+    public static GameObject Phase(string name, params GameObject[] children)
     {
         var phase = Prefab(Obj(name));
         phase.AddComponent<Bloque>().tamaño = 20;

@@ -549,7 +549,7 @@ public class ControladorDeCamara : MonoBehaviour {
         choiceIndicator = basis;
     }
     public void indicatorSpecialGetter(int basis){
-        choiceIndicator = basis;
+        indicador = basis;
     }
 
 } 
