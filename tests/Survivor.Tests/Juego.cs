@@ -46,4 +46,27 @@ static class Juego
     public static string Texto(string nombre) => Object.FindObjectsOfType<Text>().FirstOrDefault(t => t.name == nombre)?.text;
 
     public static T Uno<T>() where T : Object => Object.FindObjectOfType<T>();
+
+    public static int Actual => SceneManager.GetActiveScene().buildIndex;
+
+    // Something the survivor can run into, tagged as the scripts tell it apart.
+    public static GameObject Cosa(string tag, float x, float y, float ancho = 1) => Scenes.Obj(tag, null, x, y, tag, true, ancho, 1);
+
+    // The survivor of the run scene, started by GameDunnePhaseManager, with what his script reads.
+    public static Player_SurvivorStats Superviviente()
+    {
+        var cuerpo = Scenes.Obj("Superviviente", null, 0, 0, "Player", false, 1, 1);
+        Scenes.Add<GameDunnePhaseManager>("Dias").Controller1 = cuerpo;
+        cuerpo.AddComponent<Rigidbody2D>();
+        cuerpo.AddComponent<Animator>();
+        var p = cuerpo.AddComponent<Player_SurvivorStats>();
+        p.spR = cuerpo.AddComponent<SpriteRenderer>();
+        p.waterBar = Scenes.Add<WaterBar>("Barra");
+        p.waterBar.slider = p.waterBar.gameObject.AddComponent<Slider>();
+        p.barra = Scenes.Obj("Extra", active: false);
+        p.coins = Scenes.Add<Text>("Monedas");
+        p.sonidoGolpe = p.sonidoGolpe2 = p.sonidoRoca = p.sonidoAgua = Scenes.Prefab(Scenes.Obj("Sonido"));
+        Cuadros(2);
+        return p;
+    }
 }
