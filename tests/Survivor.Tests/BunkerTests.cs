@@ -214,7 +214,6 @@ public class BunkerPanelTests
     {
         Nuevo(("Day", 2));
         PlayerPrefs.SetFloat("Coins", monedas);
-        Script001.boost = Script010.armor = Script021.canteen = false;
         Escena(2);
         Tecla(KeyCode.UpArrow, 18);
         Tecla(KeyCode.Space);

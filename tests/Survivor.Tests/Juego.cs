@@ -13,9 +13,17 @@ static class Juego
     {
         Engine.Reset();
         PlayerPrefs.DeleteAll();
+        // the statics as a fresh start of the game has them
+        InteractRecords.stop = FateSpecialElection.SpecialConfirm = DeleteData.Borrar = false;
+        ControladorDeCamara.maxScore = 0;
+        Objetos(false);
         foreach (var (clave, valor) in guardado) PlayerPrefs.SetInt(clave, valor);
         Scenes.Register();
     }
+
+    public static void Objetos(bool valor) =>
+        Script001.boost = Script003.waterChange = Script005.excavaDrill = Script007.ironBoots = Script009.flute = Script010.armor =
+        Script011.wings = Script015.amulet = Script016.rose = Script017.shovel = Script020.pearl = Script021.canteen = valor;
 
     public static void Escena(int indice)
     {

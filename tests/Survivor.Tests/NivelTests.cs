@@ -6,27 +6,73 @@ using static Scenes;
 
 public class NivelTests
 {
-    // A level whose runner goes at 20 units a second, every array holding plain phases but those given.
-    static ControladorDeCamara Nivel(GameObject eleccion = null, params GameObject[] zonas)
+    static GameObject[] Fases(string nombre, int cuantas = 1) => Enumerable.Range(0, cuantas).Select(i => Phase(cuantas == 1 ? nombre : nombre + i)).ToArray();
+
+    // A level with a phase of its own name in each array, and a runner at the given speed.
+    static ControladorDeCamara Nivel(float velocidad, GameObject eleccion = null)
     {
         Player_SurvivorStats.loss = false;
-        FateSpecialElection.SpecialConfirm = false;
         var jugador = Obj("Corredor", null, 0, 0, "Player", true, 1, 1);
-        jugador.AddComponent<Rigidbody2D>().velocity = new Vector2(20, 0);
+        jugador.AddComponent<Rigidbody2D>().velocity = new Vector2(velocidad, 0);
         var nivel = Add<ControladorDeCamara>("Nivel");
         nivel.jugador = jugador;
         nivel.camaraDeJuego = Add<Camera>("Camara");
         nivel.loseScreen = Obj("Derrota");
-        var llano = new[] { Phase("Llano") };
-        var muchos = Enumerable.Repeat(llano[0], 41).ToArray();
-        nivel.basicPhase = nivel.eventPhase = nivel.TSSRooms = muchos;
-        nivel.choicePhaseI = nivel.choicePhaseII = nivel.choicePhaseIII = eleccion == null ? muchos : Enumerable.Repeat(eleccion, 6).ToArray();
-        nivel.startingPhase = nivel.startingPhasewaterPlus = nivel.runPhase = nivel.runPhasewaterPlus = llano;
-        nivel.movementPhase = nivel.movementPhasewaterPlus = nivel.allPhaseRush = nivel.test = llano;
-        nivel.cactusPalace = zonas.Length > 0 ? new[] { zonas[0] } : llano;
-        nivel.rockKingdom = zonas.Length > 1 ? new[] { zonas[1] } : llano;
-        nivel.geiserZone = zonas.Length > 2 ? new[] { zonas[2] } : llano;
+        nivel.basicPhase = Enumerable.Repeat(Phase("Basica"), 40).Concat(Fases("Arranque")).ToArray();
+        nivel.choicePhaseI = Enumerable.Repeat(eleccion ?? Phase("EleccionI"), 6).ToArray();
+        nivel.choicePhaseII = Enumerable.Repeat(Phase("EleccionII"), 6).ToArray();
+        nivel.choicePhaseIII = Enumerable.Repeat(Phase("EleccionIII"), 6).ToArray();
+        nivel.TSSRooms = Fases("Sala", 11);
+        nivel.eventPhase = Fases("Evento", 5);
+        nivel.startingPhase = Fases("Inicial");
+        nivel.startingPhasewaterPlus = Fases("InicialAgua");
+        nivel.runPhase = Fases("Carrera");
+        nivel.runPhasewaterPlus = Fases("CarreraAgua");
+        nivel.movementPhase = Fases("Movimiento");
+        nivel.movementPhasewaterPlus = Fases("MovimientoAgua");
+        nivel.allPhaseRush = Fases("Rush");
+        nivel.test = Fases("Prueba");
+        nivel.cactusPalace = Fases("Cactus");
+        nivel.rockKingdom = Fases("Rocas");
+        nivel.geiserZone = Fases("Geiseres");
+        nivel.tarPit = Fases("Brea");
         return nivel;
+    }
+
+    // The phases placed, from the start of the road on, their names without "(Clone)".
+    static string[] Camino() => Object.FindObjectsOfType<Bloque>().OrderBy(b => b.transform.position.x).Select(b => b.name.Replace("(Clone)", "")).ToArray();
+
+    static string[] SinRepetir(string[] fases) => fases.Where((f, i) => i == 0 || fases[i - 1] != f).ToArray();
+
+    [Fact]
+    public void El_nivel_se_construye_por_etapas_delante_del_jugador()
+    {
+        Nuevo();
+        var nivel = Nivel(1200);
+        Cuadros(1100);
+        Assert.Equal(new[] { "Arranque", "Basica", "Inicial", "EleccionI", "Inicial", "EleccionII", "Carrera", "EleccionIII", "Movimiento", "EleccionI", "Rush", "Prueba" },
+            SinRepetir(Camino()));
+        Assert.Equal(11, Camino().Count(f => f == "Basica"));
+        var jugador = nivel.jugador.transform.position.x;
+        Assert.Equal(jugador + 5, nivel.camaraDeJuego.transform.position.x);
+        Assert.True(Camino().Length * 20 - 7 >= jugador + 20);
+    }
+
+    [Theory]
+    [InlineData(1, "Sala[5-9]", "InicialAgua")]
+    [InlineData(2, "Sala10", "Inicial")]
+    [InlineData(3, "Sala3", "Inicial")]
+    public void El_camino_elegido_da_su_salida_y_sus_fases(int camino, string salida, string despues)
+    {
+        Nuevo();
+        var puerta = Obj("Puerta", null, -10, 0, "Untagged", true, 2, 12);
+        puerta.AddComponent<FateElections>().indicadorLocal = camino;
+        Nivel(60, Phase("Eleccion", puerta));
+        Cuadros(600);
+        var fases = Camino();
+        int eleccion = System.Array.IndexOf(fases, "Eleccion");
+        Assert.Matches("^" + salida + "$", fases[eleccion + 1]);
+        Assert.Equal(despues, fases[eleccion + 2]);
     }
 
     [Fact]
@@ -35,7 +81,7 @@ public class NivelTests
         Nuevo();
         var zona = Obj("Zona", null, 0, 0, "Untagged", true, 20, 12);
         zona.AddComponent<FateSpecialElection>().signsZone = Enumerable.Range(0, 4).Select(i => Obj("Senal", zona.transform, active: false)).ToArray();
-        Nivel(Phase("Eleccion", zona), Phase("Cactus"), Phase("Rocas"), Phase("Geiseres"));
+        Nivel(20, Phase("Eleccion", zona));
         Cuadros(1800);
         var elegida = Uno<FateSpecialElection>();
         Assert.True(elegida.signsZone[elegida.zoneIndicator].activeSelf);
