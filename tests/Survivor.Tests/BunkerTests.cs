@@ -240,9 +240,10 @@ public class BunkerPanelTests
     [Fact]
     public void Tienda_no_vende_sin_monedas_suficientes_y_no_cierra()
     {
-        var oferta = Tienda(oferta_barata);
+        var oferta = Tienda(0);
+        PlayerPrefs.SetFloat("Coins", oferta.price);
         Tecla(KeyCode.Space);
-        Assert.Equal(oferta_barata, PlayerPrefs.GetFloat("Coins"));
+        Assert.Equal(oferta.price, PlayerPrefs.GetFloat("Coins"));
         Assert.NotNull(Texto("Precio"));
         Assert.True(ShopItem.buying && Interactable.movementCancelation);
         Clic("No");
@@ -252,5 +253,22 @@ public class BunkerPanelTests
         Assert.Null(oferta.spR.sprite);
     }
 
-    const float oferta_barata = 10;
+    [Fact]
+    public void Cada_compra_da_el_efecto_de_su_ID()
+    {
+        foreach (var (id, efecto) in new (int, System.Func<bool>)[] { (1, () => Script001.boost), (2, () => Script010.armor), (4, () => Script021.canteen) })
+        {
+            Nuevo();
+            PlayerPrefs.SetFloat("Coins", 100);
+            var item = Cosa("Oferta", 0, 0).AddComponent<ShopItem>();
+            item.ID = id;
+            item.spR = item.gameObject.AddComponent<SpriteRenderer>();
+            item.states = new[] { new Sprite(), new Sprite() };
+            item.buyUI = Obj("CajaDeCompra");
+            Cuadros(1);
+            item.comprar();
+            Cuadros(1);
+            Assert.True(efecto());
+        }
+    }
 }

@@ -12,6 +12,9 @@ static class Juego
     public static void Nuevo(params (string clave, int valor)[] guardado)
     {
         Engine.Reset();
+        foreach (KeyCode tecla in System.Enum.GetValues(typeof(KeyCode))) Input.Release(tecla);
+        Engine.Frame();
+        Engine.Reset();
         PlayerPrefs.DeleteAll();
         // the statics as a fresh start of the game has them
         InteractRecords.stop = FateSpecialElection.SpecialConfirm = DeleteData.Borrar = false;

@@ -101,8 +101,10 @@ public class MenuTests
         Escena(0);
         var control = Uno<volumenControl>();
         Assert.Equal(0.5f, control.slider.value);
-        Assert.Equal(0.25f, AudioListener.volume);
         Assert.False(control.mute.enabled);
+        control.slider.value = 0.6f;
+        Assert.Equal(0.6f, PlayerPrefs.GetFloat("volumenAudio"));
+        Assert.Equal(0.36f, AudioListener.volume, 3);
         control.slider.value = 0;
         Assert.Equal(0f, PlayerPrefs.GetFloat("volumenAudio", 1));
         Assert.Equal(0f, AudioListener.volume);
