@@ -241,7 +241,7 @@ public static class Scenes
         var pickups = new GameObject[]
         {
             Pickup<Script001>(), Pickup<Script003>(), Pickup<Script005>(), Pickup<Script007>(), Pickup<Script009>(),
-            Pickup<Script010>(), Pickup<Script011>(), Pickup<Script015>(), Pickup<Script016>(), Pickup<Script017>(), Pickup<Script020>(),
+            Pickup<Script010>(), Pickup<Script011>(), Pickup<Script015>(), Pickup<Script016>(), Pickup<Script017>(), Pickup<Script020>(), Pickup<Script021>(),
         };
         var start = Phase("Inicio");
         var basic = Phase("Basica", Water(-5, 4), Rock(5, 4), Tumbleweed(8, -4));
