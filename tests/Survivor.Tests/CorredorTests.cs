@@ -30,6 +30,10 @@ public class CorredorTests
         Cosa("Plus", X(p) + 1, -4);
         Cuadros(20);
         Assert.Equal(1, p.bottleCont);
+        Cosa("Item", X(p) + 1, -4);
+        Cuadros(10);
+        Assert.True(Player_SurvivorStats.montChecker);
+        Assert.Equal(1, p.itemCont);
         Cosa("Hazard", X(p) + 1, -4);
         Cuadros(20);
         Assert.True(Player_SurvivorStats.loss);
