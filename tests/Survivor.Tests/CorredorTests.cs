@@ -63,7 +63,6 @@ public class CorredorTests
         Nuevo();
         Script005.excavaDrill = true;
         var p = Superviviente();
-        Script005.excavaDrill = true;
         Cosa("Hazard", X(p) + 1, 0);
         Cuadros(15);
         Assert.False(Player_SurvivorStats.loss);
@@ -125,7 +124,9 @@ public class CorredorTests
     {
         Nuevo();
         var p = Superviviente();
-        foreach (var objeto in new[] { Pickup<Script001>(), Pickup<Script007>(), Pickup<Script010>() }) objeto.transform.position = new Vector3(X(p) + 1, 0, 0);
+        Cosa("Untagged", X(p) + 1, 0).AddComponent<Script001>();
+        Cosa("Untagged", X(p) + 1, 0).AddComponent<Script007>();
+        Cosa("Untagged", X(p) + 1, 0).AddComponent<Script010>();
         Cuadros(10);
         Assert.True(Script001.boost && Script007.ironBoots && Script010.armor);
         Assert.Null(Uno<Script001>());
@@ -133,13 +134,6 @@ public class CorredorTests
         Cuadros(30);
         Assert.Equal(8f, p.indiceVelocidad);
         Assert.Equal((50000 - 10000) / 2, p.damage);
-    }
-
-    static GameObject Pickup<T>() where T : Component
-    {
-        var objeto = Obj(typeof(T).Name, null, 0, 0, "Untagged", true, 1, 1);
-        objeto.AddComponent<T>();
-        return objeto;
     }
 
     [Fact]
