@@ -12,8 +12,8 @@ public static class Scenes
 
     public static void Register()
     {
-        SceneManager.Register(0, MenuScene);
-        SceneManager.Register(1, IntroScene);
+        SceneManager.Register(0, IntroScene);
+        SceneManager.Register(1, MenuScene);
         SceneManager.Register(2, BunkerScene);
         SceneManager.Register(3, RunScene);
     }
@@ -125,7 +125,12 @@ public static class Scenes
         pause.extraInterface3 = Label("Sonido", canvas, "Sonido", false).gameObject;
         pause.extraInterface4 = Label("IrAlMenu", canvas, "Ir al menu", false).gameObject;
         Btn("AbrirOpciones", pause.interfaz.transform, () => pause.extraInterface1.SetActive(true));
-        Btn("Volver", pause.interfaz.transform, Add<VolverAlMenu>("VolverAlMenu").voverAlMenu);
+        var toMenu = Add<VolverAlMenu>("VolverAlMenu");
+        Btn("Volver", pause.interfaz.transform, toMenu.voverAlMenu);
+        Btn("AbrirAyuda", pause.interfaz.transform, () => pause.extraInterface2.SetActive(true), () => pause.interfaz.SetActive(false));
+        var help = pause.extraInterface2.AddComponent<Back>();
+        help.datos = pause.extraInterface2;
+        help.interfaces = pause.interfaz;
 
         var npc = Obj("Viejo", null, 4, 0, "NPC", true, 2, 2).AddComponent<Interactable>();
         npc.interactuable = Label("HablarViejo", canvas, "Espacio para hablar", false).gameObject;
@@ -175,6 +180,16 @@ public static class Scenes
         var credits = Obj("Creditos", null, 8, 4, "NPC", true, 2, 2).AddComponent<Credits>();
         credits.interactuable = Label("VerCreditos", canvas, "Espacio para ver los creditos", false).gameObject;
         credits.greetings = Label("Agradecimientos", canvas, "Corredor de dunas El Superviviente. Gracias por jugar.", false).gameObject;
+
+        var nomad = Obj("Nomada", null, -8, -3, "NPC", true, 2, 2).AddComponent<Interacciones>();
+        nomad.interactText = Label("HablarNomada", canvas, "Espacio para hablar con la nomada", false).gameObject;
+        nomad.interaction = Label("Nomada", canvas, "Las dunas cambian de lugar cada noche.", false).gameObject;
+
+        var door = Obj("PuertaDelMenu", null, 8, -3, "Untagged", true, 2, 2).AddComponent<MenuStuff>();
+        door.interactText = Label("VerPuerta", canvas, "Espacio para revisar la puerta", false).gameObject;
+        door.interaction = Label("Puerta", canvas, "Una puerta hacia el menu principal.", false).gameObject;
+        door.irAlMenu = pause.extraInterface4;
+        Btn("IrAlMenuPrincipal", door.irAlMenu.transform, toMenu.voverAlMenu);
 
         Add<EventManager>("Eventos").eventGallery = Enumerable.Range(0, 7)
             .Select(i => Label("Evento" + i, canvas, i == 0 ? "Sin visitas" : "Visita " + i + ": un camello llega al bunker", false).gameObject).ToArray();

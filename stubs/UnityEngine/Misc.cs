@@ -1,6 +1,9 @@
 // Stand-in for the Unity engine, not Unity: vectors, time, randomness, settings, scenes and the small types the scripts name.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -69,13 +72,33 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, object> saved = new Dictionary<string, object>();
-        public static int GetInt(string key, int defaultValue = 0) => saved.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0) => saved.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-        public static void SetInt(string key, int value) => saved[key] = value;
-        public static void SetFloat(string key, float value) => saved[key] = value;
-        public static void DeleteKey(string key) => saved.Remove(key);
-        public static void DeleteAll() => saved.Clear();
+        static Dictionary<string, object> saved;
+
+        // Set by the host: the file that keeps the saves between starts, as Unity's do on disk. None: memory only.
+        public static string file;
+
+        static Dictionary<string, object> Saved()
+        {
+            if (saved != null) return saved;
+            saved = new Dictionary<string, object>();
+            if (file != null && File.Exists(file))
+                foreach (var parts in File.ReadAllLines(file).Select(l => l.Split('\t')).Where(p => p.Length == 3))
+                    saved[parts[0]] = parts[1] == "int" ? int.Parse(parts[2], CultureInfo.InvariantCulture) : (object)float.Parse(parts[2], CultureInfo.InvariantCulture);
+            return saved;
+        }
+
+        static void Write()
+        {
+            if (file != null)
+                File.WriteAllLines(file, saved.Select(p => p.Key + "\t" + (p.Value is int ? "int" : "float") + "\t" + ((IFormattable)p.Value).ToString(null, CultureInfo.InvariantCulture)));
+        }
+
+        public static int GetInt(string key, int defaultValue = 0) => Saved().TryGetValue(key, out var v) && v is int i ? i : defaultValue;
+        public static float GetFloat(string key, float defaultValue = 0) => Saved().TryGetValue(key, out var v) && v is float f ? f : defaultValue;
+        public static void SetInt(string key, int value) { Saved()[key] = value; Write(); }
+        public static void SetFloat(string key, float value) { Saved()[key] = value; Write(); }
+        public static void DeleteKey(string key) { Saved().Remove(key); Write(); }
+        public static void DeleteAll() { Saved().Clear(); Write(); }
     }
 
     public class Animator : Behaviour
@@ -120,6 +143,7 @@ namespace UnityEngine.SceneManagement
 
         // Called by the host: the builder makes the scene's objects, as the scene file would.
         public static void Register(int buildIndex, Action build) => builders[buildIndex] = build;
+        public static event Action<Scene> sceneLoaded;
         public static void LoadScene(int sceneBuildIndex) => next = sceneBuildIndex;
         public static Scene GetActiveScene() => new Scene { buildIndex = active };
 
@@ -132,6 +156,7 @@ namespace UnityEngine.SceneManagement
             Engine.Reset();
             active = index;
             build();
+            sceneLoaded?.Invoke(GetActiveScene());
         }
     }
 }

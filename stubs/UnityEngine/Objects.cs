@@ -17,6 +17,7 @@ namespace UnityEngine
         public static void Destroy(Object obj) => Engine.Destroy(obj);
         public static T FindObjectOfType<T>() where T : Object => Engine.Find<T>().FirstOrDefault();
         public static T[] FindObjectsOfType<T>() where T : Object => Engine.Find<T>().ToArray();
+        public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object => (includeInactive ? Engine.FindAll<T>() : Engine.Find<T>()).ToArray();
     }
 
     public class GameObject : Object

@@ -202,7 +202,7 @@ public class BunkerPanelTests
         PlayerPrefs.SetFloat("Coins", 20);
         Cuadros(2);
         Assert.Equal("20.0", Texto("Monedas"));
-        Escena(0);
+        Escena(1);
         foreach (var (boton, personaje) in new[] { ("Monje", 2), ("Carronero", 3), ("Superviviente", 1) })
         {
             Clic(boton);

@@ -10,10 +10,10 @@ public class MenuTests
     public void Menu_principal_empieza_el_juego_y_lo_cierra()
     {
         Nuevo();
-        Escena(0);
+        Escena(1);
         Clic("Jugar");
-        Assert.Equal(1, Actual);
-        Escena(0);
+        Assert.Equal(2, Actual);
+        Escena(1);
         Application.quitRequested = false;
         Clic("Salir");
         Assert.True(Application.quitRequested);
@@ -21,12 +21,13 @@ public class MenuTests
     }
 
     [Fact]
-    public void Intro_pasa_al_bunker_y_su_video_se_omite_o_termina_solo()
+    public void Intro_pasa_al_menu_y_el_video_del_bunker_se_omite_o_termina_solo()
     {
         Nuevo();
-        Escena(1);
+        Escena(0);
         Tecla(KeyCode.Space);
-        Assert.Equal(2, Actual);
+        Assert.Equal(1, Actual);
+        Escena(2);
         Assert.Equal("Espacio para omitir", Texto("Omitir"));
         Assert.Null(Texto("Dia"));
         Assert.Null(Texto("Monedas"));
@@ -47,13 +48,13 @@ public class MenuTests
     public void Primer_inicio_muestra_A_hasta_guardar_Start_y_luego_B()
     {
         Nuevo();
-        Escena(0);
+        Escena(1);
         Assert.NotNull(Texto("Bienvenida"));
         Assert.Null(Texto("Regreso"));
         Tecla(KeyCode.Space);
         Assert.Equal(1, PlayerPrefs.GetInt("Start"));
-        Assert.Equal(1, Actual);
-        Escena(0);
+        Assert.Equal(2, Actual);
+        Escena(1);
         Assert.Null(Texto("Bienvenida"));
         Assert.NotNull(Texto("Regreso"));
     }
@@ -62,7 +63,7 @@ public class MenuTests
     public void Resolucion_se_elige_aplica_guarda_y_se_recupera_al_iniciar()
     {
         Nuevo();
-        Escena(0);
+        Escena(1);
         Assert.Equal((1280, 720, false), (Screen.width, Screen.height, Screen.fullScreen));
         Assert.Equal("1280 x 720", Texto("Resolucion"));
         Clic("Siguiente");
@@ -72,7 +73,7 @@ public class MenuTests
         Assert.Equal((1600, 900), (Screen.width, Screen.height));
         Assert.Equal((1600, 900, 0), (PlayerPrefs.GetInt("Ancho"), PlayerPrefs.GetInt("Largo"), PlayerPrefs.GetInt("Pantalla")));
         Screen.SetResolution(1, 1, false);
-        Escena(0);
+        Escena(1);
         Assert.Equal((1600, 900, true), (Screen.width, Screen.height, Screen.fullScreen));
     }
 
@@ -80,7 +81,7 @@ public class MenuTests
     public void Resoluciones_se_limitan_a_los_cinco_tamanos_y_automaticSize_aplica_la_guardada()
     {
         Nuevo(("Ancho", 1920), ("Largo", 1200), ("Pantalla", 1));
-        Escena(0);
+        Escena(1);
         for (int i = 0; i < 6; i++) Clic("Siguiente");
         Assert.Equal("2560 x 1440", Texto("Resolucion"));
         Clic("Anterior");
@@ -98,7 +99,7 @@ public class MenuTests
     {
         Nuevo();
         PlayerPrefs.SetFloat("volumenAudio", 0.5f);
-        Escena(0);
+        Escena(1);
         var control = Uno<volumenControl>();
         Assert.Equal(0.5f, control.slider.value);
         Assert.False(control.mute.enabled);
@@ -128,7 +129,7 @@ public class MenuTests
     public void Controles_cambian_de_flechas_a_WASD_y_el_superviviente_los_sigue()
     {
         Nuevo();
-        Escena(0);
+        Escena(1);
         Assert.NotNull(Texto("Flechas"));
         Clic("CambiarControles");
         Assert.Equal(2, PlayerPrefs.GetInt("Mode"));
@@ -140,7 +141,7 @@ public class MenuTests
         Assert.Equal(0f, p.transform.position.y);
         Tecla(KeyCode.W);
         Assert.Equal(4f, p.transform.position.y);
-        Escena(0);
+        Escena(1);
         Clic("CambiarControles");
         Assert.Equal(1, PlayerPrefs.GetInt("Mode"));
         Assert.NotNull(Texto("Flechas"));
@@ -153,9 +154,9 @@ public class MenuTests
         PlayerPrefs.SetFloat("highScore", 50);
         PlayerPrefs.SetFloat("Coins", 20);
         PlayerPrefs.SetFloat("volumenAudio", 0.5f);
-        Escena(0);
+        Escena(1);
         Clic("BorrarDatos");
-        Assert.Equal(1, Actual);
+        Assert.Equal(2, Actual);
         foreach (var clave in new[] { "Day", "MHLoss", "Event", "Player", "wCont" }) Assert.Equal(-1, PlayerPrefs.GetInt(clave, -1));
         Assert.Equal(-1f, PlayerPrefs.GetFloat("Coins", -1));
         Assert.Equal(0.5f, PlayerPrefs.GetFloat("volumenAudio"));
