@@ -14,6 +14,7 @@ var shown = new Dictionary<Text, string>();
 var values = new Dictionary<Slider, float>();
 var images = new Dictionary<Image, bool>();
 var window = (Screen.width, Screen.height, Screen.fullScreen);
+var seen = new HashSet<GameObject>();
 bool loaded = false;
 PlayerPrefs.file = "partida.prefs";
 SceneManager.sceneLoaded += scene =>
@@ -22,6 +23,7 @@ SceneManager.sceneLoaded += scene =>
     shown.Clear();
     values.Clear();
     images.Clear();
+    seen.Clear();
     loaded = true;
 };
 Scenes.Register();
@@ -87,6 +89,19 @@ void Show()
         if (images.TryGetValue(image, out var old) ? old != now : now)
             Console.WriteLine(image.name + ": " + (now ? "(shown)" : "(hidden)"));
         images[image] = now;
+    }
+    var level = Object.FindObjectOfType<ControladorDeCamara>();
+    if (level != null)
+    {   // the run: what comes into the camera's view ahead of the survivor (phases by their start, things by their lane), and what vanishes in it
+        float x = level.jugador.transform.position.x;
+        float Ahead(GameObject o) => o.transform.position.x - x - (o.GetComponent<Bloque>()?.tamaño / 2 ?? 0);
+        var live = Object.FindObjectsOfType<Bloque>().Select(b => b.gameObject).Concat(Object.FindObjectsOfType<Collider2D>().Select(c => c.gameObject))
+            .Where(o => o != level.jugador && !o.tag.StartsWith("Barrera") && Ahead(o) > -2).ToHashSet();
+        foreach (var o in live.Where(o => Ahead(o) < 20).Except(seen))
+            Console.WriteLine("in view: " + o.name.Replace("(Clone)", "") + (o.GetComponent<Bloque>() != null ? " phase" : ", y " + o.transform.position.y) + ", " + Ahead(o).ToString("0") + " ahead");
+        foreach (var o in seen.Except(live).Where(o => Ahead(o) > -2))
+            Console.WriteLine("gone: " + o.name.Replace("(Clone)", ""));
+        seen = live.Where(o => Ahead(o) < 20 || seen.Contains(o)).ToHashSet();
     }
     if (window != (Screen.width, Screen.height, Screen.fullScreen))
     {

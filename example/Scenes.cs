@@ -261,10 +261,12 @@ public static class Scenes
         var start = Phase("Inicio");
         var basic = Phase("Basica", Water(-5, 4), Rock(5, 4), Tumbleweed(8, -4));
         var desert = Phase("Desierto", Cactus(0, 0), Scorpion(5, -4), Obj("Brea", null, 6, 4, "SlowObstacle", true, 2, 1), Geyser(-4, 4), Obj("Barrera", null, -10, 0, "Barrera", true, 1, 12));
-        var dunes = Phase("Dunas", Obj("ArenaMovediza", null, 0, -4, "MoveSands", true, 4, 1), Mound(-6, 0, pickups), Hole(4, 4), Serpent(6, 0), Obj("BarreraA", null, 0, 2.5f, "BarreraA", true, 20, 0.5f), Obj("BarreraB", null, 0, -2.5f, "BarreraB", true, 20, 0.5f), Obj("Barrera", null, -10, 0, "Barrera", true, 1, 12));
+        var dunes = Phase("Dunas", Obj("ArenaMovediza", null, 0, -4, "MoveSands", true, 4, 1), Mound(-6, 0, pickups), Hole(4, 4), Serpent(6, 0), Rock(9, 0), Obj("BarreraA", null, 0, 2.5f, "BarreraA", true, 20, 0.5f), Obj("BarreraB", null, 0, -2.5f, "BarreraB", true, 20, 0.5f), Obj("Barrera", null, -10, 0, "Barrera", true, 1, 12));
         var oasis = Phase("Oasis", Water(-6, 0), Water(0, 4), Water(6, -4));
+        // The choice phases are 40 long, their gates early: the survivor passes his gate before the next phase is placed, 20 ahead.
         var choice = Phase("Eleccion", Gate(1, 4), Gate(2, 0), Gate(3, -4));
-        var special = Phase("EleccionEspecial", SpecialZone(-5), Gate(1, 4), Gate(2, 0), Gate(3, -4));
+        var special = Phase("EleccionEspecial", SpecialZone(-14), Gate(1, 4), Gate(2, 0), Gate(3, -4));
+        choice.GetComponent<Bloque>().tamaño = special.GetComponent<Bloque>().tamaño = 40;
         var exit = Phase("Salida", Water(0, 0));
         var escape = Phase("Escape", Cactus(-4, 0), Water(4, 0));
         var choices = new[] { choice, choice, choice, choice, choice, special };
@@ -382,14 +384,14 @@ public static class Scenes
 
     static GameObject Gate(int path, float y)
     {
-        var gate = Obj("Camino" + path, null, 5, y, "Untagged", true, 1, 1);
+        var gate = Obj("Camino" + path, null, -5, y, "Untagged", true, 1, 1);
         gate.AddComponent<FateElections>().indicadorLocal = path;
         return gate;
     }
 
     static GameObject SpecialZone(float x)
     {
-        var zone = Obj("ZonaEspecial", null, x, 0, "Untagged", true, 8, 12);
+        var zone = Obj("ZonaEspecial", null, x, 4, "Untagged", true, 8, 1);
         var names = new[] { "", "Palacio de cactus", "Reino de rocas", "Zona de geiseres" };
         zone.AddComponent<FateSpecialElection>().signsZone = names.Select(n => Label("Senal", zone.transform, "Zona especial: " + n, false).gameObject).ToArray();
         return zone;
