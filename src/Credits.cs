@@ -52,9 +52,9 @@ public class Credits : MonoBehaviour
     private void OnTriggerExit2D(Collider2D collision)
     {
       
-        validation = false;
         if (collision.tag == "Player")
         {
+            validation = false;
             interactuable.SetActive(false);
             
         }

@@ -27,6 +27,16 @@ public class BunkerTests
         Assert.Null(Texto("Dialogo"));
         Tecla(KeyCode.LeftArrow, 10);
         Assert.True(jugador.position.x < x);
+        Escena(2);
+        Uno<Interactable>().dialogo = new[] { new Dialogos { nombre = "Viejo del bunker", sentences = new[] { "Hola." } } };
+        for (int vez = 0; vez < 2; vez++)
+        {
+            Tecla(KeyCode.RightArrow, 18);
+            Tecla(KeyCode.Space);
+            Assert.Equal("Hola.", Texto("Dialogo"));
+            Tecla(KeyCode.Space);
+            Tecla(KeyCode.LeftArrow, 18);
+        }
     }
 }
 
@@ -42,9 +52,14 @@ public class BunkerPanelTests
         Tecla(KeyCode.UpArrow, 6);
         Assert.Equal(1f, jugador.position.y, 1);
         Assert.Equal(jugador.position.y, camara.position.y);
+        Time.deltaTime = 1f / 30;
+        Tecla(KeyCode.DownArrow, 3);
+        Assert.Equal(0f, jugador.position.y, 1);
+        Time.deltaTime = 1f / 60;
         Tecla(KeyCode.LeftArrow, 120);
         Assert.True(jugador.position.x < -15);
         Assert.Equal(-15f, camara.position.x);
+        Tecla(KeyCode.RightArrow, 60);
         Assert.Equal(2, Actual);
         Tecla(KeyCode.Space);
         Assert.Equal(3, Actual);
@@ -241,9 +256,9 @@ public class BunkerPanelTests
     public void Tienda_no_vende_sin_monedas_suficientes_y_no_cierra()
     {
         var oferta = Tienda(0);
-        PlayerPrefs.SetFloat("Coins", oferta.price);
+        PlayerPrefs.SetFloat("Coins", oferta.price - 1);
         Tecla(KeyCode.Space);
-        Assert.Equal(oferta.price, PlayerPrefs.GetFloat("Coins"));
+        Assert.Equal(oferta.price - 1, PlayerPrefs.GetFloat("Coins"));
         Assert.NotNull(Texto("Precio"));
         Assert.True(ShopItem.buying && Interactable.movementCancelation);
         Clic("No");

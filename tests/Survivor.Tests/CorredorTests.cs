@@ -149,7 +149,7 @@ public class CorredorTests
         monje.waterBar = Add<WaterBar>("Barra");
         monje.waterBar.slider = monje.waterBar.gameObject.AddComponent<Slider>();
         monje.barra = Obj("Extra", active: false);
-        monje.sonidoRoca = Prefab(Obj("Sonido"));
+        monje.sonidoRoca = monje.sonidoGolpe2 = monje.sonidoAgua = Prefab(Obj("Sonido"));
         Player_MonkStats.loss = false;
         Cuadros(2);
         Assert.Equal(12f, Player_MonkStats.velocidadMovimiento);
@@ -157,6 +157,12 @@ public class CorredorTests
         Assert.Equal(4f, cuerpo.transform.position.y);
         Tecla(KeyCode.RightArrow);
         Assert.Equal(24f, Player_MonkStats.velocidadMovimiento);
+        Cosa("MinorHazard", X(monje) + 1, 4);
+        Cuadros(10);
+        Assert.Equal(350000, monje.waterPoints);
+        Cosa("Plus", X(monje) + 1, 4);
+        Cuadros(10);
+        Assert.Equal(400000, monje.waterPoints);
         Script001.boost = true;
         Cuadros(1);
         Assert.Equal(15f, monje.indiceVelocidad);

@@ -27,7 +27,7 @@ public class DesiertoTests
         var escorpion = Cosa("Animal", 10, 4);
         escorpion.AddComponent<Rigidbody2D>();
         var pasos = escorpion.AddComponent<ScorpMove>();
-        Cosa("Barrera", 2, 4);
+        Cosa("Barrera", -2, 4);
         var serpiente = Cosa("Animal", 10, -4);
         var ondas = serpiente.AddComponent<SerpentMove>();
         ondas.rb = serpiente.AddComponent<Rigidbody2D>();
@@ -35,15 +35,21 @@ public class DesiertoTests
         Cuadros(60);
         Assert.InRange(rodante.transform.position.x, 6.9f, 7.1f);
         Assert.Equal(90f, rodante.transform.eulerAngles.z, 3);
-        Assert.Contains(pasos.velocidadMovimiento, new[] { -3, -5, -7 });
+        Assert.Contains(pasos.velocidadMovimiento, new[] { -3, -5, -7, -10 });
         Assert.Equal(10f + pasos.velocidadMovimiento, escorpion.transform.position.x, 0);
         Assert.True(ondas.cambio);
         Assert.True(serpiente.transform.position.x < 10);
-        Cuadros(120);
+        Cuadros(180);
         Assert.Null(Uno<ScorpMove>());
         Assert.NotNull(Uno<EstepicursorMechanics>());
         Cuadros(5 * 60);
         Assert.Null(Uno<EstepicursorMechanics>());
+        float y = serpiente.transform.position.y;
+        Cuadros(60);
+        float porSegundo = serpiente.transform.position.y - y;
+        Time.deltaTime = 1f / 30;
+        Cuadros(30);
+        Assert.Equal(y + 2 * porSegundo, serpiente.transform.position.y, 2);
     }
 
     [Fact]
@@ -120,8 +126,11 @@ public class DesiertoTests
         Assert.Same(monticulo.sprites[2], monticulo.spR.sprite);
         var objeto = Uno<Script001>().transform.position;
         Assert.Equal((4.25f, 0.5f), (objeto.x, objeto.y));
-        Assert.False(altar.spirit[0].activeSelf);
         Assert.Equal(1, altar.spirit.Count(e => e.activeSelf));
+        var solo = Add<SacrificeManager>("Solo");
+        solo.spirit = new[] { Obj("Espiritu", solo.transform, active: false) };
+        Cuadros(1);
+        Assert.True(solo.spirit[0].activeSelf);
     }
 
     [Fact]

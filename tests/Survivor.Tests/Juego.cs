@@ -15,6 +15,7 @@ static class Juego
         foreach (KeyCode tecla in System.Enum.GetValues(typeof(KeyCode))) Input.Release(tecla);
         Engine.Frame();
         Engine.Reset();
+        Time.deltaTime = 1f / 60;
         PlayerPrefs.DeleteAll();
         // the statics as a fresh start of the game has them
         InteractRecords.stop = FateSpecialElection.SpecialConfirm = DeleteData.Borrar = false;

@@ -75,6 +75,8 @@ public class MenuTests
         Screen.SetResolution(1, 1, false);
         Escena(1);
         Assert.Equal((1600, 900, true), (Screen.width, Screen.height, Screen.fullScreen));
+        Clic("Aplicar");
+        Assert.True(Screen.fullScreen);
     }
 
     [Fact]

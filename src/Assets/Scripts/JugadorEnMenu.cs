@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class JugadorEnMenu : MonoBehaviour
 {
-    public float speed = 600f;
+    public float speed = 10f;
     public bool play;
     public Rigidbody2D rb;
     private bool movementConfirmer;
@@ -28,7 +28,7 @@ public class JugadorEnMenu : MonoBehaviour
 
         if (!movementConfirmer)
         {
-            rb.velocity = new Vector2(xMov * speed, yMov *speed) * Time.deltaTime;
+            rb.velocity = new Vector2(xMov * speed, yMov *speed);
         }
         else
         {
@@ -86,6 +86,11 @@ public class JugadorEnMenu : MonoBehaviour
         if(collision.tag == "NPC")
         {
             spR.sortingOrder = 2;
+        }
+
+        if (collision.tag == "Interaccion")
+        {
+            play = false;
         }
     }
 }

@@ -44,7 +44,10 @@ public class MenuStuff : MonoBehaviour
 
     private void OnTriggerExit2D(Collider2D collision)
     {
-        interactText.SetActive(false);
-        interactable = false;
+        if (collision.tag == "Player")
+        {
+            interactText.SetActive(false);
+            interactable = false;
+        }
     }
 }

@@ -86,7 +86,7 @@ public class ShopItem : MonoBehaviour
     public void comprar()
     {
         float coin = PlayerPrefs.GetFloat("Coins", 0f);
-        if (coin > price)
+        if (coin >= price)
         {
             coin -= price;
             selled = true;

@@ -19,7 +19,7 @@ public class Player_MonkStats : MonoBehaviour
     private int damageCounter;
     public int damage = 50000;
     public int bonus = 100000;
-    private int maxWater = 3;
+    private int maxWater = 600000;
 
     private bool item1;
     private bool item3;
@@ -41,7 +41,7 @@ public class Player_MonkStats : MonoBehaviour
         menu = false;
         velocidadMovimiento = indiceVelocidad;
         waterBar.maximoAgua(maxWater);
-        waterPoints = 2;
+        waterPoints = 400000;
         cambioDeRitmo = false;
 
         //item boost spd starts false
@@ -167,6 +167,7 @@ public class Player_MonkStats : MonoBehaviour
         {
             //Sounds
             Instantiate(sonidoAgua);
+            waterPoints += bonus;
             if (waterPoints > 600000 && item3 == true)
             {
                 waterPoints = 600000;

@@ -538,7 +538,6 @@ public class Player_SurvivorStats : MonoBehaviour
                 if(item5LifeSpan > 0)
                 {
                     rockKnockback();
-                    item5LifeSpan -= 1;
                 }
                 else
                 {

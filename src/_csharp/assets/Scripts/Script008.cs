@@ -8,7 +8,7 @@ public class SacrificeManager : MonoBehaviour
     public GameObject[] spirit;
     void Start()
     {
-        selector = Random.Range(1,spirit.Length);
+        selector = Random.Range(0,spirit.Length);
         Debug.Log(selector);
         
     }

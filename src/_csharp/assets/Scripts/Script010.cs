@@ -9,7 +9,7 @@ public class ScorpMove : MonoBehaviour
     void Start()
     {
         item7 = false;
-        speedIndex = Random.Range(0,3);
+        speedIndex = Random.Range(0,4);
     }
 
     //Se actualiza en cada frame

@@ -3,6 +3,7 @@ using UnityEngine;
 public class SerpentMove : MonoBehaviour
 {
     public Rigidbody2D rb;
+    // Velocidades en unidades por minuto
     public int velocidadMovimientoX = -500;
     // Y es la misma por ambos lados, positiva es para que sea negativa después y baje, y negativa para que sea positiva después y suba
     public int velocidadMovimientoY1 = 750;
@@ -37,14 +38,14 @@ public class SerpentMove : MonoBehaviour
         //Si está quieta o no se ha tocado la barrera (cambio es true o false)
         if (!cambio)
         {   
-            rb.velocity = new Vector2(velocidadMovimientoX, velocidadMovimientoY1) * Time.deltaTime;
+            rb.velocity = new Vector2(velocidadMovimientoX, velocidadMovimientoY1) / 60;
         }
 
         //Al tocar la barrera se devuelve y sube
         //Lo cambia porque las velocidades positivas y negativas estan separadas
         if (cambio)
         {
-            rb.velocity = new Vector2(velocidadMovimientoX, velocidadMovimientoY2) * Time.deltaTime;
+            rb.velocity = new Vector2(velocidadMovimientoX, velocidadMovimientoY2) / 60;
         }
     }
 

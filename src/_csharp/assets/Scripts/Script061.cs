@@ -65,7 +65,10 @@ public class InteractRecords : MonoBehaviour
 
     private void OnTriggerExit2D(Collider2D collision)
     {
-       interactText.SetActive(false);
-       interactable = false;
+       if(collision.tag == "Player")
+        {
+            interactText.SetActive(false);
+            interactable = false;
+        }
     }
 }

@@ -19,6 +19,7 @@ public class Resoluciones : MonoBehaviour
     //Advertencia: No borrar el cóigo o no se actualiza el texto.
     void Start()
     {
+        pantallaCompleta = PlayerPrefs.GetInt("Pantalla", 1) == 0;
         resoluciones();
     }
 

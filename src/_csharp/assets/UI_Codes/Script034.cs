@@ -58,7 +58,10 @@ public class GameStart : MonoBehaviour
 
     private void OnTriggerExit2D(Collider2D collision)
     {
-        interactText.SetActive(false);
-        interactable = false;
+        if (collision.tag == "Player")
+        {
+            interactText.SetActive(false);
+            interactable = false;
+        }
     }
 }

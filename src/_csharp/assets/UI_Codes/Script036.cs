@@ -48,7 +48,10 @@ public class Interacciones : MonoBehaviour
 
     private void OnTriggerExit2D(Collider2D collision)
     {
-        interactText.SetActive(false);
-        interactable = false;
+        if (collision.tag == "Player")
+        {
+            interactText.SetActive(false);
+            interactable = false;
+        }
     }
 }

@@ -38,7 +38,7 @@ public class Interactable : MonoBehaviour
     void Update()
     {
         if(indx > dialogo.Length - 1){
-            indx = 1;
+            indx = 0;
         }
 
         interaction = InteractionManager.stopMovement;
@@ -83,9 +83,8 @@ public class Interactable : MonoBehaviour
     //Este método checa si el jugador ya no está en rango de interacción para mostrar al jugador los mensajes
     private void OnTriggerExit2D(Collider2D collision)
     {
-        validation = false;
-
             if(collision.tag == "Player"){
+               validation = false;
                interactuable.SetActive(false);
            }   
     }
