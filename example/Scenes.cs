@@ -255,8 +255,8 @@ public static class Scenes
 
         var pickups = new GameObject[]
         {
-            Pickup<Script001>(), Pickup<Script003>(), Pickup<Script005>(), Pickup<Script007>(), Pickup<Script009>(),
-            Pickup<Script010>(), Pickup<Script011>(), Pickup<Script015>(), Pickup<Script016>(), Pickup<Script017>(), Pickup<Script020>(), Pickup<Script021>(),
+            Pickup<BoostItem>(), Pickup<WaterChangeItem>(), Pickup<ExcavaDrillItem>(), Pickup<IronBootsItem>(), Pickup<FluteItem>(),
+            Pickup<ArmorItem>(), Pickup<WingsItem>(), Pickup<AmuletItem>(), Pickup<RoseItem>(), Pickup<ShovelItem>(), Pickup<PearlItem>(), Pickup<CanteenItem>(),
         };
         var start = Phase("Inicio");
         var basic = Phase("Basica", Water(-5, 4), Rock(5, 4), Tumbleweed(8, -4));

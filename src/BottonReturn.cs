@@ -22,18 +22,18 @@ public class BottonReturn : MonoBehaviour
     }
     public void resetItems(){
       
-        Script001.boost = false;
-        Script003.waterChange = false;
-        Script005.excavaDrill = false;
-        Script007.ironBoots = false;
-        Script009.flute = false;
-        Script010.armor = false;
-        Script011.wings = false;
-        Script015.amulet = false;
-        Script016.rose = false;
-        Script017.shovel = false;
-        Script020.pearl =false;
-        Script021.canteen = false;
+        BoostItem.boost = false;
+        WaterChangeItem.waterChange = false;
+        ExcavaDrillItem.excavaDrill = false;
+        IronBootsItem.ironBoots = false;
+        FluteItem.flute = false;
+        ArmorItem.armor = false;
+        WingsItem.wings = false;
+        AmuletItem.amulet = false;
+        RoseItem.rose = false;
+        ShovelItem.shovel = false;
+        PearlItem.pearl =false;
+        CanteenItem.canteen = false;
     }
    
 }

@@ -13,7 +13,7 @@ public class HazardResistance2 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        item5confirm = Script005.excavaDrill;
+        item5confirm = ExcavaDrillItem.excavaDrill;
 
         if (resistance == 0)
         {

@@ -34,7 +34,7 @@ public class ItemHummock : MonoBehaviour
             none = true;
         }
 
-        shovelItem = Script017.shovel;
+        shovelItem = ShovelItem.shovel;
         
         if (hummockSpan < 30 && hummockSpan > 0)
         {

@@ -56,12 +56,12 @@ public class Player_MonkStats : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        item1 = Script001.boost;
-        item3 = Script003.waterChange;
+        item1 = BoostItem.boost;
+        item3 = WaterChangeItem.waterChange;
 
-        item9 = Script009.flute;
-        item10 = Script010.armor;
-        item11 = Script011.wings;
+        item9 = FluteItem.flute;
+        item10 = ArmorItem.armor;
+        item11 = WingsItem.wings;
 
         waterBar.actualizarBarra(waterPoints);
         GetComponent<Rigidbody2D>().velocity = new Vector2(velocidadMovimiento, GetComponent<Rigidbody2D>().velocity.y);

@@ -263,56 +263,56 @@ public class Player_SurvivorStats : MonoBehaviour
         
 
         //items effects
-        if (Script001.boost == true && item1 == false)
+        if (BoostItem.boost == true && item1 == false)
         {
             item1 = true;
             indiceVelocidad = 13;
             
         }
 
-        if (Script003.waterChange == true && item3 == false)
+        if (WaterChangeItem.waterChange == true && item3 == false)
         {
             item3 = true;
             waterPoints += bonus * 2;
             barra.SetActive(true);
         }
 
-        item5 = Script005.excavaDrill;
+        item5 = ExcavaDrillItem.excavaDrill;
 
-        if (Script007.ironBoots == true && item7 == false)
+        if (IronBootsItem.ironBoots == true && item7 == false)
         {
             item7 = true;
             damage -= 10000;
             indiceVelocidad -= 3;
         }
 
-        if (Script010.armor == true && item10 == false)
+        if (ArmorItem.armor == true && item10 == false)
         {
             item10 = true;
             damage = damage / 2;
             indiceVelocidad -= 2;
         }
 
-        item11 = Script011.wings;
+        item11 = WingsItem.wings;
 
-        if (Script015.amulet == true && item15 == false)
+        if (AmuletItem.amulet == true && item15 == false)
         {
             item15 = true;
             waterDecrease = 8;
             bonus += 50000;
         }
 
-        if (Script016.rose == true && item16 == false)
+        if (RoseItem.rose == true && item16 == false)
         {
             item16 = true;
             waterRhytmChange = 0;
         }
 
-        item17 = Script017.shovel;
+        item17 = ShovelItem.shovel;
 
-        item20 = Script020.pearl;
+        item20 = PearlItem.pearl;
 
-        if (Script021.canteen == true && item21 == false)
+        if (CanteenItem.canteen == true && item21 == false)
         {
             item21 = true;
         }
@@ -328,7 +328,7 @@ public class Player_SurvivorStats : MonoBehaviour
                     waterPoints += 175000;
                     Instantiate(sonidoAgua);
                     canteenMax -= 1;
-                    Script021.canteen = false;
+                    CanteenItem.canteen = false;
                 }
 
                 item21 = false;
@@ -541,7 +541,7 @@ public class Player_SurvivorStats : MonoBehaviour
                 }
                 else
                 {
-                    Script005.excavaDrill = false;
+                    ExcavaDrillItem.excavaDrill = false;
                 }
 
             }
@@ -659,18 +659,18 @@ public class Player_SurvivorStats : MonoBehaviour
 
         //Item Duplicates check
 
-        Script001.boost = false;
-        Script003.waterChange = false;
-        Script005.excavaDrill = false;
-        Script007.ironBoots = false;
-        Script009.flute = false;
-        Script010.armor = false;
-        Script011.wings = false;
-        Script015.amulet = false;
-        Script016.rose = false;
-        Script017.shovel = false;
-        Script020.pearl = false;
-        Script021.canteen = false;
+        BoostItem.boost = false;
+        WaterChangeItem.waterChange = false;
+        ExcavaDrillItem.excavaDrill = false;
+        IronBootsItem.ironBoots = false;
+        FluteItem.flute = false;
+        ArmorItem.armor = false;
+        WingsItem.wings = false;
+        AmuletItem.amulet = false;
+        RoseItem.rose = false;
+        ShovelItem.shovel = false;
+        PearlItem.pearl = false;
+        CanteenItem.canteen = false;
 
     }
 }

@@ -245,7 +245,7 @@ public class BunkerPanelTests
         Assert.Equal(30 - oferta.price, PlayerPrefs.GetFloat("Coins"));
         Assert.Same(oferta.states[1], oferta.spR.sprite);
         Assert.Null(Texto("Precio"));
-        Assert.True(oferta.ID == 1 ? Script001.boost : oferta.ID == 2 ? Script010.armor : Script021.canteen);
+        Assert.True(oferta.ID == 1 ? BoostItem.boost : oferta.ID == 2 ? ArmorItem.armor : CanteenItem.canteen);
         Assert.False(oferta.GetComponent<Collider2D>().enabled);
         Tecla(KeyCode.Escape);
         Clic("Volver");
@@ -271,7 +271,7 @@ public class BunkerPanelTests
     [Fact]
     public void Cada_compra_da_el_efecto_de_su_ID()
     {
-        foreach (var (id, efecto) in new (int, System.Func<bool>)[] { (1, () => Script001.boost), (2, () => Script010.armor), (4, () => Script021.canteen) })
+        foreach (var (id, efecto) in new (int, System.Func<bool>)[] { (1, () => BoostItem.boost), (2, () => ArmorItem.armor), (4, () => CanteenItem.canteen) })
         {
             Nuevo();
             PlayerPrefs.SetFloat("Coins", 100);

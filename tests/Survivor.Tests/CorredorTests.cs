@@ -48,7 +48,7 @@ public class CorredorTests
         Cosa("Plus", X(p) + 1, 0);
         Cuadros(15);
         Assert.InRange(p.waterPoints, 399000, 400000);
-        Script003.waterChange = true;
+        WaterChangeItem.waterChange = true;
         Cuadros(1);
         Assert.True(p.barra.activeSelf);
         Cosa("Plus", X(p) + 1, 0);
@@ -61,13 +61,13 @@ public class CorredorTests
     public void La_roca_termina_la_run_salvo_con_el_taladro()
     {
         Nuevo();
-        Script005.excavaDrill = true;
+        ExcavaDrillItem.excavaDrill = true;
         var p = Superviviente();
         Cosa("Hazard", X(p) + 1, 0);
         Cuadros(15);
         Assert.False(Player_SurvivorStats.loss);
         Assert.Equal(0, Player_SurvivorStats.criticalHitLoss);
-        Script005.excavaDrill = false;
+        ExcavaDrillItem.excavaDrill = false;
         Cosa("Hazard", X(p) + 1, 0);
         Cuadros(15);
         Assert.True(Player_SurvivorStats.loss);
@@ -77,7 +77,7 @@ public class CorredorTests
     public void Golpes_menores_y_veneno_quitan_agua_y_el_octavo_golpe_sube_el_dano()
     {
         Nuevo();
-        Script003.waterChange = true;
+        WaterChangeItem.waterChange = true;
         var p = Superviviente();
         Cuadros(1);
         for (int golpe = 1; golpe <= 8; golpe++)
@@ -94,7 +94,7 @@ public class CorredorTests
         int antes = p.waterPoints;
         Cuadros(40);
         Assert.InRange(antes - p.waterPoints, 75000, 76000);
-        Script007.ironBoots = true;
+        IronBootsItem.ironBoots = true;
         Cuadros(1);
         antes = p.waterPoints;
         Cosa("Animal", X(p) + 1.2f, 0);
@@ -124,12 +124,12 @@ public class CorredorTests
     {
         Nuevo();
         var p = Superviviente();
-        Cosa("Untagged", X(p) + 1, 0).AddComponent<Script001>();
-        Cosa("Untagged", X(p) + 1, 0).AddComponent<Script007>();
-        Cosa("Untagged", X(p) + 1, 0).AddComponent<Script010>();
+        Cosa("Untagged", X(p) + 1, 0).AddComponent<BoostItem>();
+        Cosa("Untagged", X(p) + 1, 0).AddComponent<IronBootsItem>();
+        Cosa("Untagged", X(p) + 1, 0).AddComponent<ArmorItem>();
         Cuadros(10);
-        Assert.True(Script001.boost && Script007.ironBoots && Script010.armor);
-        Assert.Null(Uno<Script001>());
+        Assert.True(BoostItem.boost && IronBootsItem.ironBoots && ArmorItem.armor);
+        Assert.Null(Uno<BoostItem>());
         Assert.Equal(13f - 3 - 2, p.indiceVelocidad);
         Cuadros(30);
         Assert.Equal(8f, p.indiceVelocidad);
@@ -163,7 +163,7 @@ public class CorredorTests
         Cosa("Plus", X(monje) + 1, 4);
         Cuadros(10);
         Assert.Equal(400000, monje.waterPoints);
-        Script001.boost = true;
+        BoostItem.boost = true;
         Cuadros(1);
         Assert.Equal(15f, monje.indiceVelocidad);
         Cosa("Hazard", X(monje) + 1, 4);
@@ -201,7 +201,7 @@ public class CorredorTests
         Nuevo(("BHLoss", 2), ("wCont", 3), ("Day", 4));
         PlayerPrefs.SetFloat("Coins", 5);
         HastaLaRoca();
-        Script020.pearl = true;
+        PearlItem.pearl = true;
         Cuadros(1);
         Tecla(KeyCode.Space);
         var nivel = Uno<ControladorDeCamara>();
@@ -214,7 +214,7 @@ public class CorredorTests
         Assert.Equal(5 + monedas, PlayerPrefs.GetFloat("Coins"), 3);
         Assert.Equal((3, 4, 5), (PlayerPrefs.GetInt("BHLoss"), PlayerPrefs.GetInt("wCont"), PlayerPrefs.GetInt("Day")));
         Assert.Equal(2, PlayerPrefs.GetInt("Event"));
-        Assert.False(Script020.pearl);
+        Assert.False(PearlItem.pearl);
     }
 
     [Fact]
@@ -226,7 +226,7 @@ public class CorredorTests
         Objetos(true);
         Clic("Reiniciar");
         Assert.Equal(3, Actual);
-        Assert.False(Script001.boost || Script021.canteen || Script017.shovel);
+        Assert.False(BoostItem.boost || CanteenItem.canteen || ShovelItem.shovel);
         Assert.Equal(-1f, PlayerPrefs.GetFloat("Coins", -1));
     }
 

@@ -62,7 +62,7 @@ public class DesiertoTests
         Cuadros(2);
         Assert.Null(Uno<EstepicursorMechanics>());
         Assert.NotNull(Uno<ScorpMove>());
-        Script007.ironBoots = true;
+        IronBootsItem.ironBoots = true;
         var otro = Cosa("Animal", 5, 0);
         otro.AddComponent<Rigidbody2D>();
         otro.AddComponent<ScorpMove>();
@@ -96,7 +96,7 @@ public class DesiertoTests
         Assert.Null(Uno<HazardResistance>());
         Assert.NotNull(Uno<HazardResistance2>());
         Assert.True(hoyo.hitbox.activeSelf);
-        Script005.excavaDrill = true;
+        ExcavaDrillItem.excavaDrill = true;
         var otra = Cosa("Hazard", corredor.transform.position.x + 3, 0).AddComponent<HazardResistance2>();
         otra.resistance = 1;
         Cuadros(60 * 15);
@@ -112,7 +112,7 @@ public class DesiertoTests
         var monticulo = Cosa("Item", 0, 0).AddComponent<ItemHummock>();
         monticulo.hummockSpan = 20;
         monticulo.items = new[] { Prefab(Obj("Objeto")) };
-        monticulo.items[0].AddComponent<Script001>();
+        monticulo.items[0].AddComponent<BoostItem>();
         monticulo.limit = Obj("Limite", monticulo.transform);
         monticulo.spR = monticulo.gameObject.AddComponent<SpriteRenderer>();
         monticulo.sprites = new[] { new Sprite(), new Sprite(), new Sprite() };
@@ -120,11 +120,11 @@ public class DesiertoTests
         var altar = Add<SacrificeManager>("Altar");
         altar.spirit = Enumerable.Range(0, 4).Select(i => Obj("Espiritu", altar.transform, active: false)).ToArray();
         Cuadros(2);
-        Assert.Null(Uno<Script001>());
+        Assert.Null(Uno<BoostItem>());
         Tecla(KeyCode.RightArrow);
         Assert.False(monticulo.limit.activeSelf);
         Assert.Same(monticulo.sprites[2], monticulo.spR.sprite);
-        var objeto = Uno<Script001>().transform.position;
+        var objeto = Uno<BoostItem>().transform.position;
         Assert.Equal((4.25f, 0.5f), (objeto.x, objeto.y));
         Assert.Equal(1, altar.spirit.Count(e => e.activeSelf));
         var solo = Add<SacrificeManager>("Solo");

@@ -26,8 +26,8 @@ static class Juego
     }
 
     public static void Objetos(bool valor) =>
-        Script001.boost = Script003.waterChange = Script005.excavaDrill = Script007.ironBoots = Script009.flute = Script010.armor =
-        Script011.wings = Script015.amulet = Script016.rose = Script017.shovel = Script020.pearl = Script021.canteen = valor;
+        BoostItem.boost = WaterChangeItem.waterChange = ExcavaDrillItem.excavaDrill = IronBootsItem.ironBoots = FluteItem.flute = ArmorItem.armor =
+        WingsItem.wings = AmuletItem.amulet = RoseItem.rose = ShovelItem.shovel = PearlItem.pearl = CanteenItem.canteen = valor;
 
     public static void Escena(int indice)
     {

@@ -15,7 +15,7 @@ public class ScorpMove : MonoBehaviour
     //Se actualiza en cada frame
     void Update()
     {
-        item7 = Script007.ironBoots;
+        item7 = IronBootsItem.ironBoots;
 
         if(speedIndex == 0){
          velocidadMovimiento = -3;

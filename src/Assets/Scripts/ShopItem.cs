@@ -44,15 +44,15 @@ public class ShopItem : MonoBehaviour
             
             if(ID == 1)
             {
-                Script001.boost = true;
+                BoostItem.boost = true;
             }
             else if(ID == 2)
             {
-                Script010.armor = true;
+                ArmorItem.armor = true;
             }
             else if(ID == 4)
             {
-                Script021.canteen = true;
+                CanteenItem.canteen = true;
             }
             selled = false;
         }

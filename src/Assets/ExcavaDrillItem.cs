@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Script005 : MonoBehaviour
+public class ExcavaDrillItem : MonoBehaviour
 {
     public static bool excavaDrill;
     // Start is called before the first frame update

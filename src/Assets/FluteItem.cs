@@ -1,25 +1,19 @@
 using UnityEngine;
 
-public class Script010 : MonoBehaviour
+public class FluteItem : MonoBehaviour
 {
-    public static bool armor;
+    public static bool flute;
     // Start is called before the first frame update
     void Start()
     {
-        armor = false;
-    }
-
-    // Update is called once per frame
-    void Update()
-    {
-        
+        flute = false;
     }
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.tag == "Player")
         {
-            armor = true;
+            flute = true;
             Destroy(gameObject);
         }
     }

@@ -1,28 +1,20 @@
 using UnityEngine;
 
-public class Script001 : MonoBehaviour
+public class RoseItem : MonoBehaviour
 {
-    public static bool boost;
+    public static bool rose;
     // Start is called before the first frame update
     void Start()
     {
-        boost = false;
-    }
-
-    // Update is called once per frame
-    void Update()
-    {
-        
+        rose = false;
     }
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.tag == "Player")
         {
-            boost = true;
+            rose = true;
             Destroy(gameObject);
         }
     }
-
-
 }

@@ -1,19 +1,25 @@
 using UnityEngine;
 
-public class Script017 : MonoBehaviour
+public class ArmorItem : MonoBehaviour
 {
-    public static bool shovel;
+    public static bool armor;
     // Start is called before the first frame update
     void Start()
     {
-        shovel = false;
+        armor = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
     }
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.tag == "Player")
         {
-            shovel = true;
+            armor = true;
             Destroy(gameObject);
         }
     }

@@ -1,19 +1,19 @@
 using UnityEngine;
 
-public class Script007 : MonoBehaviour
+public class PearlItem : MonoBehaviour
 {
-    public static bool ironBoots;
+    public static bool pearl;
     // Start is called before the first frame update
     void Start()
     {
-        ironBoots = false;
+        pearl = false;
     }
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.tag == "Player")
         {
-            ironBoots = true;
+            pearl = true;
             Destroy(gameObject);
         }
     }

@@ -1,19 +1,19 @@
 using UnityEngine;
 
-public class Script009 : MonoBehaviour
+public class ShovelItem : MonoBehaviour
 {
-    public static bool flute;
+    public static bool shovel;
     // Start is called before the first frame update
     void Start()
     {
-        flute = false;
+        shovel = false;
     }
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.tag == "Player")
         {
-            flute = true;
+            shovel = true;
             Destroy(gameObject);
         }
     }

@@ -1,25 +1,19 @@
 using UnityEngine;
 
-public class Script003 : MonoBehaviour
+public class AmuletItem : MonoBehaviour
 {
-    public static bool waterChange;
+    public static bool amulet;
     // Start is called before the first frame update
     void Start()
     {
-        waterChange = false;
-    }
-
-    // Update is called once per frame
-    void Update()
-    {
-        
+        amulet = false;
     }
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.tag == "Player")
         {
-            waterChange = true;
+            amulet = true;
             Destroy(gameObject);
         }
     }

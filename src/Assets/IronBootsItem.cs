@@ -1,25 +1,19 @@
 using UnityEngine;
 
-public class Script011 : MonoBehaviour
+public class IronBootsItem : MonoBehaviour
 {
-    public static bool wings;
+    public static bool ironBoots;
     // Start is called before the first frame update
     void Start()
     {
-        wings = false;
-    }
-
-    // Update is called once per frame
-    void Update()
-    {
-        
+        ironBoots = false;
     }
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.tag == "Player")
         {
-            wings = true;
+            ironBoots = true;
             Destroy(gameObject);
         }
     }

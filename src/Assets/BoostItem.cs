@@ -1,20 +1,28 @@
 using UnityEngine;
 
-public class Script015 : MonoBehaviour
+public class BoostItem : MonoBehaviour
 {
-    public static bool amulet;
+    public static bool boost;
     // Start is called before the first frame update
     void Start()
     {
-        amulet = false;
+        boost = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
     }
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.tag == "Player")
         {
-            amulet = true;
+            boost = true;
             Destroy(gameObject);
         }
     }
+
+
 }

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Script021 : MonoBehaviour
+public class CanteenItem : MonoBehaviour
 {
     public static bool canteen;
     // Start is called before the first frame update

@@ -1,19 +1,25 @@
 using UnityEngine;
 
-public class Script020 : MonoBehaviour
+public class WingsItem : MonoBehaviour
 {
-    public static bool pearl;
+    public static bool wings;
     // Start is called before the first frame update
     void Start()
     {
-        pearl = false;
+        wings = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
     }
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.tag == "Player")
         {
-            pearl = true;
+            wings = true;
             Destroy(gameObject);
         }
     }

@@ -1,19 +1,25 @@
 using UnityEngine;
 
-public class Script016 : MonoBehaviour
+public class WaterChangeItem : MonoBehaviour
 {
-    public static bool rose;
+    public static bool waterChange;
     // Start is called before the first frame update
     void Start()
     {
-        rose = false;
+        waterChange = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
     }
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.tag == "Player")
         {
-            rose = true;
+            waterChange = true;
             Destroy(gameObject);
         }
     }
