@@ -24,7 +24,7 @@ public class BackPackInventory_UI : MonoBehaviour
         int x = 0;
         int y = 0;
         float xSpacing = 30f;
-        foreach (Resources resource in inventario.listaDeRecursos()){
+        foreach (Resource resource in inventario.listaDeRecursos()){
           
             var itemClone = Instantiate(modeloContenedorItem, contenedorItem);
             RectTransform itemRectTransform = itemClone.GetComponent<RectTransform>();

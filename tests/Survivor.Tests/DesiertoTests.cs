@@ -170,7 +170,7 @@ public class DesiertoTests
         Add<Image>("image", modelo.transform);
         Cuadros(1);
         var inventario = new Inventario();
-        for (int i = 0; i < 6; i++) inventario.addResource(new Resources { tipoDeRecurso = i == 5 ? Resources.resourceType.perla : Resources.resourceType.moneda });
+        for (int i = 0; i < 6; i++) inventario.addResource(new Resource { tipoDeRecurso = i == 5 ? Resource.resourceType.perla : Resource.resourceType.moneda });
         mochila.SetInventory(inventario);
         var espacios = Object.FindObjectsOfType<RectTransform>().Where(r => r.name == "resourceSlotTemplate(Clone)").ToList();
         Assert.Equal(6, espacios.Count);

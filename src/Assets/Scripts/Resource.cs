@@ -1,7 +1,7 @@
 using UnityEngine;
 
 //*********************************************Recuadro Recurso*********************************
-public class Resources
+public class Resource
 {
     public resourceType tipoDeRecurso;
     public int cantidad;
