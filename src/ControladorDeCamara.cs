@@ -506,11 +506,9 @@ public class ControladorDeCamara : MonoBehaviour {
     }
 
     private int phaseSelector(int indicador) {
-        int numInt;
-        numInt = indicador;
-        switch (numInt) {
+        switch (indicador) {
             case 1:
-                GameObject PhaseC = Instantiate(eventPhase[numInt]);
+                GameObject PhaseC = Instantiate(eventPhase[indicador]);
                 PhaseC.transform.SetParent(this.transform);
                 Bloque fase = PhaseC.GetComponent<Bloque>();
                 PhaseC.transform.position = new Vector2(punteroDeJuego + fase.tamaño / 2, 0);
@@ -518,7 +516,7 @@ public class ControladorDeCamara : MonoBehaviour {
                 contador += 1;
                 return indicador;
             case 2:
-                GameObject PhaseC2 = Instantiate(eventPhase[numInt]);
+                GameObject PhaseC2 = Instantiate(eventPhase[indicador]);
                 PhaseC2.transform.SetParent(this.transform);
                 Bloque fase2 = PhaseC2.GetComponent<Bloque>();
                 PhaseC2.transform.position = new Vector2(punteroDeJuego + fase2.tamaño / 2, 0);
@@ -526,7 +524,7 @@ public class ControladorDeCamara : MonoBehaviour {
                 contador += 1;
                 return indicador;
             case 3:
-                GameObject PhaseC3 = Instantiate(eventPhase[numInt]);
+                GameObject PhaseC3 = Instantiate(eventPhase[indicador]);
                 PhaseC3.transform.SetParent(this.transform);
                 Bloque fase3 = PhaseC3.GetComponent<Bloque>();
                 PhaseC3.transform.position = new Vector2(punteroDeJuego + fase3.tamaño / 2, 0);
@@ -534,7 +532,7 @@ public class ControladorDeCamara : MonoBehaviour {
                 contador += 1;
                 return indicador;
             case 4:
-                GameObject PhaseC4 = Instantiate(eventPhase[numInt]);
+                GameObject PhaseC4 = Instantiate(eventPhase[indicador]);
                 PhaseC4.transform.SetParent(this.transform);
                 Bloque fase4 = PhaseC4.GetComponent<Bloque>();
                 PhaseC4.transform.position = new Vector2(punteroDeJuego + fase4.tamaño / 2, 0);

@@ -12,8 +12,7 @@ public class volumenControl : MonoBehaviour
     {
         //Se manda a buscar los datos del audio reproducido al llamar la escena, sube y baja el slider.
         //Límites van desde 0 a 1.
-        float datopla = PlayerPrefs.GetFloat("volumenAudio", 1f);
-        slider.value = datopla;
+        slider.value = PlayerPrefs.GetFloat("volumenAudio", 1f);
         AudioListener.volume = sliderValor;
         muteCheck();
     }

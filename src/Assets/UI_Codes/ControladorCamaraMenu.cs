@@ -55,6 +55,6 @@ public class ControladorCamaraMenu : MonoBehaviour
             Mathf.Clamp(jugadorEnMenu.position.z, -10, -10));
 
         //Crea los bounds que va a seguir al jugador, la camara sigue al jugador la cámara se mueve con él
-        transform.position = new Vector3(value.x, value.y, value.z);
+        transform.position = value;
     }
 }
