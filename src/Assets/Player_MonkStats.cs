@@ -168,9 +168,9 @@ public class Player_MonkStats : MonoBehaviour
             //Sounds
             Instantiate(sonidoAgua);
             waterPoints += bonus;
-            if (waterPoints > 600000 && item3 == true)
+            if (waterPoints > maxWater && item3 == true)
             {
-                waterPoints = 600000;
+                waterPoints = maxWater;
             }
             else
             {

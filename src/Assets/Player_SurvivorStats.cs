@@ -108,7 +108,7 @@ public class Player_SurvivorStats : MonoBehaviour
         menu = false;
         velocidadMovimiento = indiceVelocidad;
         waterBar.maximoAgua(maxWater);
-        waterPoints = 400000;
+        waterPoints = maxWaterNI;
         cambioDeRitmo = false;
         trap = false;
         itemCont = 0;
