@@ -7,7 +7,7 @@ public class GeiserMechanics : MonoBehaviour {
 
     private void OnTriggerEnter2D(Collider2D collision) {
         if (collision.tag == "Player") {
-            if (UnityEngine.Random.Range(0, 100) > 90) {
+            if (Random.Range(0, 100) > 90) {
                 waterSpoutHBox.SetActive(true);
                 Debug.Log("Geiser peta");
             }

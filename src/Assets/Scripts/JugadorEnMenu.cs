@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public class JugadorEnMenu : MonoBehaviour
 {
@@ -61,7 +62,7 @@ public class JugadorEnMenu : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.Space) && play == true)
         {
-            UnityEngine.SceneManagement.SceneManager.LoadScene(UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex + 1);
+            SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
         }
     }
 
