@@ -19,13 +19,13 @@ public class ShopItem : MonoBehaviour
 
     public int ID;
 
-    public static int icator=0;
+    public static int indicator=0;
 
     public static bool buying;
     // Start is called before the first frame update
     void Start()
     {
-        icator = 0;
+        indicator = 0;
         selled = false;
         buying = false;
         interctable = false;
@@ -94,7 +94,7 @@ public class ShopItem : MonoBehaviour
             buyUI.SetActive(false);
             PlayerPrefs.SetFloat("Coins", coin);
             buying = false;
-            icator += ID;
+            indicator += ID;
         }
     }
 
